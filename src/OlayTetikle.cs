@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 /// <summary>
 /// Trigger zone: fires Olay when the tagged character enters or collides, with teksefer limiting it
 /// to the first time, and SureliOlay sureliOlayZaman seconds later if that is positive.

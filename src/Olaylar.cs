@@ -1,11 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
-using Cinemachine;
 
 /// <summary>
 /// Each olayN entry point is wired to scene events and starts a coroutine that moves one object in
