@@ -39,6 +39,7 @@ public class KameraCevir : MonoBehaviour
         else
         {
             karakter.GetComponent<Animator>().SetBool("egilme", false);
+            StartCoroutine(kameradondurCN());
            
 
         }
