@@ -180,4 +180,30 @@ public class PlayerTests : Sahne
         eg.SendMessage("OnTriggerStay", ch.AddComponent<BoxCollider>());
         e.YapFN(); Assert.Equal("etkilesim", o.para_tas.tag); Assert.False(o.para_yer.activeSelf);
     }
+
+    [Fact]
+    public void YapFN_stone_events_14_9_16()
+    {
+        var e = Yeni<Etkilesim>(); var eg = e.gameObject; e.etkilesimUI = new GameObject();
+        var ts = Yeni<TasSimge>(); ts.tag = "etkilesim"; ts.gameObject.layer = 10;
+        ts.dondurmeOlay = new UnityEvent(); ts.simgeGO = new GameObject(); ts.DonmeAci = 90;
+        eg.SendMessage("OnTriggerStay", ts.gameObject.AddComponent<BoxCollider>());
+        e.YapFN(); Assert.True(ts.engel); Assert.Equal(5, ts.simgeGO.transform.localEulerAngles.z);
+        var o = Yeni<Olaylar>(); var g = o.gameObject; g.tag = "etkilesim";
+        var r = g.AddComponent<MeshRenderer>();
+        eg.SendMessage("OnTriggerStay", g.AddComponent<BoxCollider>());
+        o.pl1 = new GameObject(); o.pl2 = new GameObject(); o.pl1_s = Yeni<AudioSource>();
+        o.tasmasa14 = new GameObject(); var bc = o.tasmasa14.AddComponent<BoxCollider>();
+        g.layer = 20; e.YapFN();
+        Assert.False(r.enabled); Assert.False(bc.enabled); Assert.Equal(1.2f, o.pl1.transform.localPosition.y, 4);
+        o.olay9_etkilesimGO = new GameObject(); o.olay8GO = new GameObject();
+        o.tas9 = new GameObject(); o.tas9_s = Yeni<AudioSource>();
+        g.transform.position = new Vector3(3, 3, 3); g.layer = 23; e.YapFN();
+        Assert.False(o.olay8GO.activeSelf); Assert.Equal(Vector3.zero, g.transform.position); Assert.Equal(.2f, o.tas9.transform.localPosition.z, 4);
+        var ch = new GameObject { tag = "etkilesim", layer = 22 }; ch.transform.SetParent(g.transform);
+        (o.para_tas2 = new GameObject()).SetActive(false); o.olay16_salter = Yeni<Salter>(); o.olay16_salter.donma = true;
+        o.Olay16 = new UnityEvent(); o.Olay16_anim1 = g.AddComponent<Animator>();
+        eg.SendMessage("OnTriggerStay", ch.AddComponent<BoxCollider>()); e.YapFN();
+        Assert.True(o.para_tas2.activeSelf); Assert.False(o.olay16_salter.donma); Assert.True(o.Olay16_anim1.GetBool("gec"));
+    }
 }
