@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using Xunit;
 using static UnityEngine.Scene;
 
@@ -14,14 +13,7 @@ public class LevelTests : Sahne
     }
     static Collider C(GameObject g) { return g.AddComponent<BoxCollider>(); }
     static GameObject K() { return new GameObject { tag = "karakter" }; }
-    static Kayit_Olum Ko(bool merkez)
-    {
-        var k = Yeni<Kayit_Olum>(); k.tag = "kayitnoktasi"; k.KayitMerkez = merkez; k.ekran_kararma = Yeni<Image>();
-        (k.karakter = K()).AddComponent<MoveObject>();
-        return k;
-    }
     const string T = "OnTriggerEnter";
-    static string Ad() { return SceneManager.GetActiveScene().name; }
 
     [Fact]
     public void Zone()
@@ -143,7 +135,7 @@ public class LevelTests : Sahne
     [Fact]
     public void DeathZone()
     {
-        var k = Ko(false); var o = Yeni<Olum>(); Frame(0.02f);
+        var k = KayitNoktasi(false); var o = Yeni<Olum>(); Frame(0.02f);
         o.gameObject.SendMessage(T, C(k.karakter));
         Assert.True(k.olum_durum); Assert.True(k.karakter.GetComponent<MoveObject>().kontrol_engel_b);
     }
@@ -151,7 +143,7 @@ public class LevelTests : Sahne
     [Fact]
     public void DeathRules()
     {
-        var k = Ko(false); var o = Yeni<Olum>(); o.hiz_kosul_b = o.sesver1 = true; o.hiz = 25;
+        var k = KayitNoktasi(false); var o = Yeni<Olum>(); o.hiz_kosul_b = o.sesver1 = true; o.hiz = 25;
         var g = o.gameObject; var r = g.AddComponent<Rigidbody>(); o.sesver = g.AddComponent<AudioSource>();
         Frame(0.02f);
         var p = k.karakter; var y = new GameObject { tag = "yer" };
@@ -167,7 +159,7 @@ public class LevelTests : Sahne
     public void Respawn()
     {
         Application.LoadLevel("s2");
-        var k = Ko(false); k.yersayi = 2; Frame(0.02f);
+        var k = KayitNoktasi(false); k.yersayi = 2; Frame(0.02f);
         var p = k.karakter.transform; p.position = new Vector3(1, 2, 3); p.eulerAngles = new Vector3(0, 90, 0);
         var b = new GameObject { layer = 9 }; b.transform.SetParent(p);
         k.gameObject.SendMessage("OnTriggerStay", C(b));
@@ -175,8 +167,8 @@ public class LevelTests : Sahne
         p.position = Vector3.zero;
         k.OlumBaslatFN();
         Run(3);
-        Assert.False(k); Assert.Equal("s2", Ad()); Assert.True(Time.timeScale <= 0.1f);
-        var n = Ko(true); Frame(0.02f);
+        Assert.False(k); Assert.Equal("s2", SahneAdi); Assert.True(Time.timeScale <= 0.1f);
+        var n = KayitNoktasi(true); Frame(0.02f);
         p = n.karakter.transform;
         Assert.Equal(new Vector3(1, 2, 3), p.position); Assert.Equal(90, p.eulerAngles.y, 3);
         Assert.Equal("0", PlayerPrefs.GetString("kayitac_durum")); Assert.Equal(1, Time.timeScale);
@@ -185,7 +177,7 @@ public class LevelTests : Sahne
     [Fact]
     public void CheckpointRules()
     {
-        var k = Ko(true); k.yersayi = 2; var p = k.karakter.transform; p.position = Vector3.right;
+        var k = KayitNoktasi(true); k.yersayi = 2; var p = k.karakter.transform; p.position = Vector3.right;
         Frame(0.02f);
         Assert.Equal(Vector3.right, p.position);
         var g = k.gameObject;
@@ -205,7 +197,7 @@ public class LevelTests : Sahne
         s.gameObject.SendMessage(T, C(new GameObject { layer = 9 }));
         Assert.True(s.ekran_kararma.gameObject.activeSelf);
         Run(3);
-        Assert.Equal("s3", Ad()); Assert.Equal("0", PlayerPrefs.GetString("kayitac_durum"));
+        Assert.Equal("s3", SahneAdi); Assert.Equal("0", PlayerPrefs.GetString("kayitac_durum"));
         Assert.True(Time.timeScale <= 0.1f);
     }
 
@@ -218,8 +210,8 @@ public class LevelTests : Sahne
         Assert.Equal("s5", PlayerPrefs.GetString("kayitbolum"));
         PlayerPrefs.SetString("Dil", "TR"); s.oyunSonFN();
         Assert.Equal("DEVAM EDECEK", s.oyunson_yazi.text);
-        Run(4.9f); Assert.Equal("test", Ad());
-        Run(0.2f); Assert.Equal("anamenu", Ad());
+        Run(4.9f); Assert.Equal("test", SahneAdi);
+        Run(0.2f); Assert.Equal("anamenu", SahneAdi);
     }
 
     [Fact]

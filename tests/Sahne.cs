@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,5 +19,15 @@ public abstract class Sahne
     protected static T Yeni<T>(string name = "go") where T : Component, new()
     {
         return new GameObject(name).AddComponent<T>();
+    }
+
+    protected static string SahneAdi { get { return SceneManager.GetActiveScene().name; } }
+
+    /// <summary>A checkpoint as a level holds it, with the "karakter" player that it needs.</summary>
+    protected static Kayit_Olum KayitNoktasi(bool merkez)
+    {
+        var k = Yeni<Kayit_Olum>(); k.tag = "kayitnoktasi"; k.KayitMerkez = merkez; k.ekran_kararma = Yeni<Image>();
+        (k.karakter = new GameObject { tag = "karakter" }).AddComponent<MoveObject>();
+        return k;
     }
 }

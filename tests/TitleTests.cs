@@ -4,7 +4,6 @@ using System.Globalization;
 using admob;
 using UnityEngine;
 using UnityEngine.Audio;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using A = UnityEngine.Advertisements.Advertisement;
@@ -12,7 +11,6 @@ using P = UnityEngine.PlayerPrefs;
 
 public class TitleTests : Sahne
 {
-    static string Sc => SceneManager.GetActiveScene().name;
     static int Bn => Admob.Instance().bannerCount;
 
     static void Kultur(string c, Action a)
@@ -49,13 +47,6 @@ public class TitleTests : Sahne
         Assert.Equal(new[] { a, a, b }, new[] { m.Yazilar[0].yazi[0].text, m.Yazilar[0].yazi[1].text, m.Yazilar[1].yazi[0].text });
     }
 
-    static Kayit_Olum Kayit(bool merkez)
-    {
-        Yeni<MoveObject>().tag = "karakter";
-        var k = Yeni<Kayit_Olum>(); k.KayitMerkez = merkez; k.ekran_kararma = Yeni<Image>();
-        return k;
-    }
-
     [Fact]
     public void Intro() => Kultur("tr-TR", () =>
     {
@@ -64,9 +55,9 @@ public class TitleTests : Sahne
         Assert.Equal(new[] { 2f, 75, 0 }, new[] { P.GetFloat("KaliteAyar"), P.GetFloat("Hassaslik"), P.GetFloat("Ses") });
         Assert.Equal(("1", "TR", 6), (P.GetString("ilkgiris"), P.GetString("Dil"), QualitySettings.GetQualityLevel()));
         Scene.Run(5.9f);
-        Assert.Equal("test", Sc);
+        Assert.Equal("test", SahneAdi);
         Scene.Run(0.2f);
-        Assert.Equal(("anamenu", 2), (Sc, QualitySettings.GetQualityLevel()));
+        Assert.Equal(("anamenu", 2), (SahneAdi, QualitySettings.GetQualityLevel()));
     });
 
     [Fact]
@@ -76,12 +67,12 @@ public class TitleTests : Sahne
         Fps(true); Scene.Frame(0.02f);
         Assert.Equal((30f, "EN"), (P.GetFloat("Hassaslik"), P.GetString("Dil")));
         Scene.Run(6.1f);
-        Assert.Equal(("anamenu", 4), (Sc, QualitySettings.GetQualityLevel()));
+        Assert.Equal(("anamenu", 4), (SahneAdi, QualitySettings.GetQualityLevel()));
         Application.LoadLevel("test"); P.SetString("ilkgiris", "");
         CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
         var p = new GameObject(); var f = Fps(false); f.gorunmez = true; f.transform.SetParent(p.transform);
         Scene.Run(7);
-        Assert.Equal(("EN", "", "test", ""), (P.GetString("Dil"), P.GetString("ilkgiris"), Sc, f.uitext.text));
+        Assert.Equal(("EN", "", "test", ""), (P.GetString("Dil"), P.GetString("ilkgiris"), SahneAdi, f.uitext.text));
         Assert.False(p.activeSelf || f.gameObject.activeSelf || f.enabled);
     });
 
@@ -139,9 +130,9 @@ public class TitleTests : Sahne
         m.AnaMenuDevam();
         Assert.True(m.ekran_kararma.gameObject.activeSelf);
         Scene.Run(1.5f);
-        Assert.Equal("test", Sc);
+        Assert.Equal("test", SahneAdi);
         Scene.Run(0.1f);
-        Assert.Equal(("s2", "1"), (Sc, P.GetString("kayitac_durum")));
+        Assert.Equal(("s2", "1"), (SahneAdi, P.GetString("kayitac_durum")));
     }
 
     [Fact]
@@ -152,9 +143,9 @@ public class TitleTests : Sahne
         m.AnaMenuDevam(); m.YeniOyunFN();
         Assert.False(m.YeniOyunSorgu.activeSelf);
         Scene.Run(1.7f);
-        Assert.Equal("test", Sc);
+        Assert.Equal("test", SahneAdi);
         Scene.Run(0.2f);
-        Assert.Equal("s1", Sc);
+        Assert.Equal("s1", SahneAdi);
 
         P.SetString("kayityer", "s5"); P.SetFloat("yersayi", 99); P.SetString("kayitbolum", "s5"); P.SetFloat("karakter_Tx", 5);
         Application.LoadLevel("test"); m = Mn(true); Scene.Frame(0.02f);
@@ -162,14 +153,14 @@ public class TitleTests : Sahne
         m.AnaMenuDevam(); m.YeniOyunFN();
         Assert.True(m.YeniOyunSorgu.activeSelf);
         Scene.Run(3);
-        Assert.Equal("test", Sc);
+        Assert.Equal("test", SahneAdi);
         m.YeniOyun_Evet();
         Assert.Equal(("", "", 0f, 0f), (P.GetString("kayityer"), P.GetString("kayitbolum"), P.GetFloat("yersayi"), P.GetFloat("karakter_Tx")));
         Application.quitRequested = false;
         m.AnamenuCikis();
         Assert.True(Application.quitRequested);
         m.AnaMenuFN();
-        Assert.Equal("anamenu", Sc);
+        Assert.Equal("anamenu", SahneAdi);
     }
 
     [Fact]
@@ -219,11 +210,11 @@ public class TitleTests : Sahne
     public void Ads()
     {
         int b = Bn, s = A.showCount;
-        Mn(false); Kayit(false); Scene.Frame(0.02f);
+        Mn(false); KayitNoktasi(false); Scene.Frame(0.02f);
         Assert.Equal(b + 4, Bn);
         Scene.Run(25);
         Assert.Equal(b + 15, Bn);
-        for (int i = 0; i < 2; i++) { var k = Kayit(false); Scene.Frame(0.02f); k.OlumBaslatFN(); Scene.Run(3); }
+        for (int i = 0; i < 2; i++) { var k = KayitNoktasi(false); Scene.Frame(0.02f); k.OlumBaslatFN(); Scene.Run(3); }
         Assert.Equal(s + 1, A.showCount);
     }
 
@@ -234,12 +225,12 @@ public class TitleTests : Sahne
         Mn(true); Scene.Run(10);
         Assert.Equal(b + 2, Bn);
         Application.LoadLevel("test"); P.SetFloat("reklamsureli", 1);
-        Kayit(true); Scene.Run(2.5f);
+        KayitNoktasi(true); Scene.Run(2.5f);
         Assert.Equal((s, -1f), (A.showCount, P.GetFloat("reklamsureli")));
         Scene.Run(1);
         Assert.Equal((s + 1, 260f), (A.showCount, P.GetFloat("reklamsureli")));
         Application.LoadLevel("test"); P.DeleteAll();
-        Kayit(false); Scene.Run(3);
+        KayitNoktasi(false); Scene.Run(3);
         Assert.Equal(300, P.GetFloat("reklamsureli"));
     }
 }
