@@ -18,6 +18,7 @@ public class CSFPS : MonoBehaviour
 
     public bool ilksahne;
     float fps;
+    float deltaTime = 0f;
     public void FPSFix()
     {
         if (fpsfix.isOn)
@@ -103,13 +104,12 @@ public class CSFPS : MonoBehaviour
             ChangeFrameColours();
             frameTimes.Clear();
         }
-        float deltaTime = 0f;
         deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
 
         float msec = deltaTime * 1000.0f;
         fps = 1.0f / deltaTime;
         ChangeFrameColours();
-        uitext.text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps / 10.0);
+        uitext.text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
     }
 
     void DisplayAverageFPS()

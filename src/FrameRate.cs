@@ -20,6 +20,7 @@ public class FrameRate : MonoBehaviour
     public int greenFrames = 50;
     public int yellowFrames = 40;
     private List<float> frameTimes = new List<float>();
+    private float deltaTime = 0.0f;
 
     public void syncFN() {
 
@@ -67,12 +68,11 @@ public class FrameRate : MonoBehaviour
         }
 
         {
-            float deltaTime = 0.0f;
             deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
             float msec = deltaTime * 1000.0f;
             fps = 1.0f / deltaTime;
             ChangeFrameColours();
-            uitext.text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps / 10.0);
+            uitext.text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
         }
     }
 

@@ -259,6 +259,8 @@ public class Menu : MonoBehaviour {
     }
     public void AnaMenuFN()
     {
+        // Leaving from the pause menu must not keep the audio paused in the main menu.
+        AudioListener.pause = false;
         Application.LoadLevel("anamenu"); 
 
     }

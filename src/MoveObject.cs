@@ -20,6 +20,8 @@ public class MoveObject : MonoBehaviour
     /// </summary>
     public int zemin_b;
     public bool kontrol_engel_b;
+    // Set by kontrolEngelle: touching ground does not lift this block, only kontrolAc does.
+    bool kontrol_kilit_b;
     public Collider kamera;
     public Animator animator;
     public float hiz;
@@ -60,6 +62,7 @@ public class MoveObject : MonoBehaviour
 
     public void kontrolEngelle() {
         kontrol_engel_b = true;
+        kontrol_kilit_b = true;
         StopAllCoroutines();
         
 
@@ -68,6 +71,7 @@ public class MoveObject : MonoBehaviour
     public void kontrolAc()
     {
         kontrol_engel_b = false;
+        kontrol_kilit_b = false;
     }
 
 
@@ -276,12 +280,13 @@ public class MoveObject : MonoBehaviour
                 gameObject.GetComponent<CapsuleCollider>().center = new Vector3(.49f, 9.3f, -.8f);
             }
 
-            // Toggling the crouch clears the direction flags. Running coroutines stop at their
-            // next tick, but kos_b is kept.
+            // Toggling the crouch clears the direction and run flags. Running coroutines stop at
+            // their next tick.
             ileri_b = false;
             sola_b = false;
             saga_b = false;
             geri_b = false;
+            kos_b = false;
         }
     
     
@@ -305,7 +310,7 @@ public class MoveObject : MonoBehaviour
             // OnTriggerEnter was missed while blocked.
             zemin_b = col.gameObject.layer -11;      
             
-            if (kontrol_engel_b) {
+            if (kontrol_engel_b && !kontrol_kilit_b) {
                 kontrol_engel_b = false;
                 gameObject.GetComponent<Rigidbody>().drag = 2.5f;
            
@@ -338,7 +343,7 @@ public class MoveObject : MonoBehaviour
             zemin_b = col01.gameObject.layer - 11;
             
 
-            if (kontrol_engel_b) {
+            if (kontrol_engel_b && !kontrol_kilit_b) {
                 kontrol_engel_b = false;
                 gameObject.GetComponent<Rigidbody>().drag = 2.5f;
 

@@ -30,8 +30,8 @@ public class OlayTetikle : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        // Layer 24 drives the fade-in overlay independently of pasif/teksefer; StopAllCoroutines
-        // here also cancels any pending SureliOlay.
+        // Layer 24 drives the fade-in overlay independently of pasif/teksefer; only its own
+        // timer restarts, so a pending SureliOlay still fires.
         if (s4efekt && col.gameObject.layer == 24)
         {
             s4resimler[0].canvasRenderer.SetAlpha(1);
@@ -42,7 +42,7 @@ public class OlayTetikle : MonoBehaviour
             s4resimler[0].CrossFadeAlpha(1f, 1f, true);
             s4resimler[1].CrossFadeAlpha(1f, 1f, true);
             s4efekt_durum = true;
-            StopAllCoroutines();
+            StopCoroutine("s4efektCN");
             StartCoroutine("s4efektCN");
         }
         if (!pasif)

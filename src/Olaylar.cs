@@ -788,7 +788,7 @@ public class Olaylar : MonoBehaviour {
             StartCoroutine("Olay17_CN3");
         }
         if (butonsayi>4) {
-            StartCoroutine("Olay17CN_2");
+            StartCoroutine("Olay17_bekleCN");
             butonses.SetActive(true);
             butonses.GetComponent<AudioSource>().Play();
         }
@@ -817,6 +817,14 @@ public class Olaylar : MonoBehaviour {
             yield return null;
         }
 
+    }
+    /// <summary>
+    /// Waits for the last button's push to end, as the raise steps on the same counter.
+    /// </summary>
+    IEnumerator Olay17_bekleCN()
+    {
+        while (olay17_dongu_sayi != 0) { yield return null; }
+        StartCoroutine("Olay17CN_2");
     }
     /// <summary>
     /// Raises all recorded buttons 8 units over 20 steps. On step 20 it retags them and clears

@@ -167,7 +167,7 @@ public class Kayit_Olum : MonoBehaviour
     /// <summary>
     /// Starting from 0.3, timeScale drops 0.01 per step until it reaches 0.1 or below. That is
     /// about 20 steps of 0.05 real seconds each, while the volume falls by 0.2. Then it waits one
-    /// real second and reloads the saved scene.
+    /// real second and reloads the saved scene, or the current one when none is saved.
     /// </summary>
     IEnumerator olumCN()
     {
@@ -182,8 +182,10 @@ public class Kayit_Olum : MonoBehaviour
         {
             yield return new WaitForSeconds(Time.timeScale * 1);
 
-            PlayerPrefs.SetString("kayitac_durum", "1");
-            Application.LoadLevel(PlayerPrefs.GetString("kayitbolum"));
+            // With no checkpoint saved yet, the current scene starts again from its beginning.
+            string bolum = PlayerPrefs.GetString("kayitbolum");
+            PlayerPrefs.SetString("kayitac_durum", bolum == string.Empty ? "0" : "1");
+            Application.LoadLevel(bolum == string.Empty ? SceneManager.GetActiveScene().name : bolum);
 
         }
 

@@ -187,6 +187,8 @@ public class LevelTests : Sahne
         Assert.Equal("", PlayerPrefs.GetString("kayityer"));
         k.OlumBaslatFN(); Run(0.3f); k.OlumBaslatFN();
         Assert.True(Time.timeScale < 0.29f);
+        Run(3);
+        Assert.Equal(("test", "0"), (SahneAdi, PlayerPrefs.GetString("kayitac_durum")));
     }
 
     [Fact]

@@ -281,6 +281,9 @@ public class OlaylarTests : Sahne
         Run(2);
         True(Z(o.olay17_duvar) >= 6 && !d.isPlaying && o.butonsayi == 0 && !o.olay17_butonlar[7]);
         True(Z(b[1]) > -.01f && b[1].tag == "etkilesim");
+        foreach (var n in new[] { 0, 2, 3, 4, 5 }) { o.Olay17(b[n]); o.Olay17_2(n); o.Olay17_Kontrol(); Run(1.5f); }
+        Run(2);
+        True(System.Array.TrueForAll(b, x => Mathf.Abs(Z(x)) < .01f && x.tag == "etkilesim"));
     }
     [Fact]
     public void Olay17_yanlis()

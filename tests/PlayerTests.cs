@@ -64,7 +64,9 @@ public class PlayerTests : Sahne
         Assert.Equal(18.31f, c.height); Assert.Equal(9.3f, c.center.y);
         b.velocity = Vector3.zero; m.kosFN();
         Assert.Equal(.64f, b.velocity.z, 4); Assert.Equal(2, m.animator.GetFloat("hiz")); Assert.Equal(.3f, s.volume);
-        m.kontrolEngelle(); m.egilFN(); Assert.False(m.egil_b);
+        m.egilFN(); b.velocity = Vector3.zero; Scene.Run(.2f, .05f);
+        Assert.Equal(.64f, b.velocity.z, 4);
+        m.kontrolEngelle(); m.egilFN(); Assert.True(m.egil_b);
     }
 
     [Fact]
@@ -97,6 +99,7 @@ public class PlayerTests : Sahne
         Assert.False(m.kontrol_engel_b);
         b.velocity = new Vector3(0, -31, 0); g.SendMessage("OnTriggerStay", y2);
         Assert.True(k.olum_durum); Assert.True(m.kontrol_engel_b); Assert.Equal(.3f, Time.timeScale);
+        g.SendMessage("OnTriggerStay", y2); Assert.True(m.kontrol_engel_b);
     }
 
     [Fact]

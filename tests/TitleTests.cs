@@ -95,9 +95,9 @@ public class TitleTests : Sahne
     [Fact]
     public void Counter()
     {
-        var f = Fps(false); Scene.Frame(0.02f);
-        Assert.EndsWith("(50 fps)", f.uitext.text);
-        Assert.Equal(Color.green, f.uitext.color);
+        var f = Fps(false); Scene.Run(2);
+        Assert.Equal("20.0 ms (50 fps)", f.uitext.text);
+        Assert.Equal(Color.yellow, f.uitext.color);
         f.fpsfix.isOn = true; f.FPSFix();
         Assert.Equal((1.4f, 60), (Time.timeScale, Application.targetFrameRate));
         f.fpsfix.isOn = false; f.FPSFix();
@@ -109,12 +109,12 @@ public class TitleTests : Sahne
     [Fact]
     public void Colours()
     {
-        var r = Yeni<FrameRate>(); r.uitext = Yeni<Text>(); r.greenFrames = 600;
-        Scene.Frame(0.02f);
-        Assert.Equal(Color.yellow, r.uitext.color);
-        Scene.Frame(0.001f);
+        var r = Yeni<FrameRate>(); r.uitext = Yeni<Text>();
+        Scene.Run(2);
         Assert.Equal(Color.green, r.uitext.color);
-        Scene.Frame(0.5f);
+        Scene.Run(4, 0.0225f);
+        Assert.Equal(Color.yellow, r.uitext.color);
+        Scene.Run(20, 0.1f);
         Assert.Equal(Color.red, r.uitext.color);
     }
 
@@ -204,6 +204,8 @@ public class TitleTests : Sahne
         Assert.Equal((0f, true, true, false, 0f), (Time.timeScale, AudioListener.pause, m.MenuCanvas.activeSelf, c.enabled, m.Ses_slider.value));
         m.MenuAcKapatFN();
         Assert.Equal((0.95f, false, false, true), (Time.timeScale, AudioListener.pause, m.MenuCanvas.activeSelf, c.enabled));
+        m.MenuAcKapatFN(); m.AnaMenuFN();
+        Assert.False(AudioListener.pause);
     }
 
     [Fact]
