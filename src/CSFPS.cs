@@ -44,7 +44,7 @@ public class CSFPS : MonoBehaviour
         }
         else if (ilksahne && PlayerPrefs.GetString("ilkgiris") == string.Empty)
         {
-            ilkgirisFN1();
+            ilkgirisFN();
             StartCoroutine(ilkSahneCN());
         }
         // Language is chosen only when none is saved: a Turkish system gives TR, any other gives
@@ -81,7 +81,7 @@ public class CSFPS : MonoBehaviour
         QualitySettings.SetQualityLevel(Mathf.FloorToInt(PlayerPrefs.GetFloat("KaliteAyar")));
         Application.LoadLevel("anamenu");
     }
-    void ilkgirisFN1()
+    void ilkgirisFN()
     {
         PlayerPrefs.SetFloat("KaliteAyar", 2);
         QualitySettings.SetQualityLevel(Mathf.FloorToInt(PlayerPrefs.GetFloat("KaliteAyar")));

@@ -69,7 +69,7 @@ public class Etkilesim : MonoBehaviour {
     /// <summary>
     /// Any collider leaving clears the selection, tagged or not.
     /// </summary>
-    private void OnTriggerExit(Collider col2)
+    private void OnTriggerExit(Collider col)
     {
         etkilesimUI.SetActive(false);
         etkilesimGO = null;

@@ -47,7 +47,7 @@ public class FrameRate : MonoBehaviour
         Application.LoadLevel("anamenu");
     }
 
-    private void ilkgirisFN1() {
+    private void ilkgirisFN() {
         // First-launch defaults. The "ilkgiris" key marks that they have been written.
         PlayerPrefs.SetFloat("KaliteAyar", 2);
         QualitySettings.SetQualityLevel(Mathf.FloorToInt(PlayerPrefs.GetFloat("KaliteAyar")));

@@ -23,7 +23,7 @@ public class Kayit_Olum : MonoBehaviour
 
     admob.Admob ad;
     
-    IEnumerator Reklam1()
+    IEnumerator ReklamCN()
     {
         ad.initAdmob("ADMOB_BANNER_UNIT_ID", "ADMOB_APP_ID");
         // WaitForSeconds counts scaled time. Multiplying by timeScale makes this wait 3 real
@@ -47,7 +47,7 @@ public class Kayit_Olum : MonoBehaviour
         ad = admob.Admob.Instance();
         ad.initAdmob("ADMOB_BANNER_UNIT_ID", "ADMOB_APP_ID");
         admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.TOP_CENTER, 0, "defaultBanner");
-        StartCoroutine(Reklam1());
+        StartCoroutine(ReklamCN());
     }
 
 
@@ -56,11 +56,11 @@ public class Kayit_Olum : MonoBehaviour
     {
         ad.initAdmob("ADMOB_BANNER_UNIT_ID", "ADMOB_APP_ID");
         admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.TOP_CENTER, 0, "defaultBanner");
-        StartCoroutine(Reklam1());
+        StartCoroutine(ReklamCN());
         Screen.SetResolution(Mathf.FloorToInt(Screen.width / 1.3f), Mathf.FloorToInt(Screen.height / 1.3f), true, 60);
 
         surelireklam = false;
-        StopCoroutine("sureliReaklamCN");
+        StopCoroutine("sureliReklamCN");
         // A missing key reads 0, so a fresh install starts at 300.
         if (PlayerPrefs.GetFloat("reklamsureli") <= 0)
         {
@@ -71,7 +71,7 @@ public class Kayit_Olum : MonoBehaviour
         if (surelireklam == false && KayitMerkez == true)
         {
             surelireklam = true;
-            StartCoroutine(sureliReaklamCN());
+            StartCoroutine(sureliReklamCN());
         }
 
         Advertisement.Initialize("UNITY_ADS_GAME_ID");
@@ -107,11 +107,11 @@ public class Kayit_Olum : MonoBehaviour
     /// Ticks about once per real second and restarts itself, so it runs until this object is
     /// destroyed. From 300 an ad is attempted after 302 ticks, then every 262.
     /// </summary>
-    IEnumerator sureliReaklamCN()
+    IEnumerator sureliReklamCN()
     {
         yield return new WaitForSeconds(1 * Time.timeScale);
         PlayerPrefs.SetFloat("reklamsureli", PlayerPrefs.GetFloat("reklamsureli") - 1);
-        StartCoroutine(sureliReaklamCN());
+        StartCoroutine(sureliReklamCN());
 
         if (PlayerPrefs.GetFloat("reklamsureli") < -1)
         {

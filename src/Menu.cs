@@ -61,7 +61,7 @@ public class Menu : MonoBehaviour {
 
 
     /***** /REKLAM *****/
-    IEnumerator Reklam1()
+    IEnumerator ReklamCN()
     {
         ad.initAdmob("YOUR_BANNER_AD_UNIT_ID",
                                      "YOUR_ADMOB_APP_ID");
@@ -100,7 +100,7 @@ public class Menu : MonoBehaviour {
 
         Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.TOP_CENTER, 0,
                                        "defaultBanner");
-        StartCoroutine(Reklam1());
+        StartCoroutine(ReklamCN());
         /***** REKLAM /*****/
 
 

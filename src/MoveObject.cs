@@ -324,11 +324,11 @@ public class MoveObject : MonoBehaviour
 
 
             }
-            float velocityCar = Mathf.Abs(gameObject.GetComponent<Rigidbody>().velocity.y);
+            float dikeyHiz = Mathf.Abs(gameObject.GetComponent<Rigidbody>().velocity.y);
 
             // A vertical speed above 30 units/s while touching ground counts as a fatal landing.
             // This is checked on every stay tick, and the "kayitnoktasi" object must exist.
-            if (velocityCar > 30)  {
+            if (dikeyHiz > 30)  {
                  kayit_noktasi.GetComponent<Kayit_Olum>().OlumBaslatFN();
 
             }
@@ -336,11 +336,11 @@ public class MoveObject : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider col01) {
+    void OnTriggerEnter(Collider col) {
       
 
-        if (col01.gameObject.tag == "yer") {
-            zemin_b = col01.gameObject.layer - 11;
+        if (col.gameObject.tag == "yer") {
+            zemin_b = col.gameObject.layer - 11;
             
 
             if (kontrol_engel_b && !kontrol_kilit_b) {
@@ -365,19 +365,19 @@ public class MoveObject : MonoBehaviour
 
 
 
-    void OnTriggerExit(Collider col2) {
+    void OnTriggerExit(Collider col) {
 
-        if (triggerliste.Contains(col2.gameObject))
+        if (triggerliste.Contains(col.gameObject))
         {
-            triggerliste.Remove(col2.gameObject);
+            triggerliste.Remove(col.gameObject);
         }
         
 
         int yerkontrolSayi = 0;
 
 
-        foreach (GameObject triggeriCont in triggerliste) {
-            if (triggeriCont.tag == "yer")
+        foreach (GameObject triggerGO in triggerliste) {
+            if (triggerGO.tag == "yer")
             {
                 yerkontrolSayi += 1;
             }
@@ -387,7 +387,7 @@ public class MoveObject : MonoBehaviour
 
         // Only when the last ground-tagged trigger is left. Overlapping ground pieces keep the
         // player grounded.
-        if (col2.gameObject.tag == "yer" && yerkontrolSayi == 0)
+        if (col.gameObject.tag == "yer" && yerkontrolSayi == 0)
         {
           
 

@@ -64,7 +64,7 @@ public class OlayTetikle : MonoBehaviour
 
     }
 
-    void OnCollisionEnter(Collision col2)
+    void OnCollisionEnter(Collision col)
     {
         if (!pasif)
         {
@@ -72,7 +72,7 @@ public class OlayTetikle : MonoBehaviour
             {
                 // The collision path fires only when collision_b is set, so trigger-only zones
                 // ignore solid contact.
-                if (col2.gameObject.tag == "karakter" && collision_b)
+                if (col.gameObject.tag == "karakter" && collision_b)
                 {
                     if (sureliOlayZaman > 0)
                     {
@@ -95,9 +95,9 @@ public class OlayTetikle : MonoBehaviour
         yield return new WaitForSeconds(sureliOlayZaman*Time.timeScale);
         SureliOlay.Invoke();
     }
-    void OnTriggerExit(Collider col3)
+    void OnTriggerExit(Collider col)
     {
-        if (s4efekt && col3.gameObject.layer == 24)
+        if (s4efekt && col.gameObject.layer == 24)
         {
             s4resimler[0].CrossFadeAlpha(0f, 1, true);
             s4resimler[1].CrossFadeAlpha(0f, 1, true);
