@@ -125,7 +125,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     IEnumerator olay1CN(GameObject tas)
     {
-        if (tas.gameObject.transform.localPosition.z<-14.5) {
+        if (tas.transform.localPosition.z<-14.5) {
             tas.transform.Translate(0,0,0.5f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay1CN",tas);
@@ -144,7 +144,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     IEnumerator olay1GCN(GameObject tas)
     {
-        if (tas.gameObject.transform.localPosition.z>-39) {
+        if (tas.transform.localPosition.z>-39) {
             tas.transform.Translate(0,0,-0.5f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay1GCN",tas);
@@ -176,10 +176,10 @@ public class Olaylar : MonoBehaviour {
             }
         }
         else {
-            this.tas3_s.enabled = false;
+            tas3_s.enabled = false;
             yield return new WaitForSeconds(5f);
             StartCoroutine("olay3_2CN");
-            this.tas3_s.enabled = true;
+            tas3_s.enabled = true;
             if (!tas3_s.isPlaying)
             {
                 tas3_s.Play();
@@ -196,8 +196,8 @@ public class Olaylar : MonoBehaviour {
             StartCoroutine("olay3_2CN");
         }
         else {
-            this.tas3_s.Stop();
-            this.tas3_s.enabled = false;
+            tas3_s.Stop();
+            tas3_s.enabled = false;
             yield return null;
         }
 
@@ -279,7 +279,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     public void olay6FN()
     {
-        kagit1.gameObject.SetActive(!kagit1.activeSelf);
+        kagit1.SetActive(!kagit1.activeSelf);
         if (PlayerPrefs.GetString("Dil")=="TR") {
             yazi.text=yazilar[0];
         }
@@ -366,7 +366,7 @@ public class Olaylar : MonoBehaviour {
     public void olay8FN()
     {
             olay9_etkilesimGO.SetActive(true);
-            this.olay8GO.SetActive(false);
+            olay8GO.SetActive(false);
     }
     /// <summary>
     /// Moves this event object to the world origin before moving tas9; at the end the whole object
@@ -374,7 +374,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     public void olay9FN()
     {
-        gameObject.transform.position=Vector3.zero;
+        transform.position=Vector3.zero;
         StartCoroutine("Olay9CN");
     }
     IEnumerator Olay9CN()
@@ -389,7 +389,7 @@ public class Olaylar : MonoBehaviour {
         }
         else {
             tas9_s.Stop();
-            this.gameObject.SetActive(false);
+            gameObject.SetActive(false);
             yield return null;
         }
     }
@@ -432,7 +432,7 @@ public class Olaylar : MonoBehaviour {
     {
         patlamaCollider.radius += 1f;
         if(patlamaCollider.radius>130){
-            Destroy(patlama.gameObject);
+            Destroy(patlama);
             yield return null;
         }
         else {
@@ -531,13 +531,13 @@ public class Olaylar : MonoBehaviour {
       
          if (!olay12_engel)
         {
-            StartCoroutine("olay12_3CN", simgetas[a].gameObject);
+            StartCoroutine("olay12_3CN", simgetas[a]);
         }
          else
         {
             olay12_engel = false;
         }
-        StartCoroutine("olay12_2CN", simgetas[sira12].gameObject);
+        StartCoroutine("olay12_2CN", simgetas[sira12]);
         StartCoroutine(olay12CN(simgeGO.transform.localEulerAngles.z + 60f, 60f));
         sira12++;
         if (sira12 > 5)
@@ -556,7 +556,7 @@ public class Olaylar : MonoBehaviour {
         }
         if (sira12 == 1 && tas1_olay12)
         {
-            StartCoroutine("olay12_3CN", simgetas[2].gameObject);
+            StartCoroutine("olay12_3CN", simgetas[2]);
 
         }
     }
@@ -600,7 +600,7 @@ public class Olaylar : MonoBehaviour {
     IEnumerator olay12_2CN(GameObject tas)
 
     {
-        if (tas.gameObject.transform.localPosition.z<0.129) {
+        if (tas.transform.localPosition.z<0.129) {
             tas.transform.Translate(0,0,0.36f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay12_2CN",tas);
@@ -615,7 +615,7 @@ public class Olaylar : MonoBehaviour {
     IEnumerator olay12_3CN(GameObject tas)
 
     {
-        if (tas.gameObject.transform.localPosition.z>-0.243) {
+        if (tas.transform.localPosition.z>-0.243) {
             tas.transform.Translate(0,0,-0.36f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay12_3CN",tas);
@@ -631,7 +631,7 @@ public class Olaylar : MonoBehaviour {
     }
     IEnumerator olay13CN()
     {
-        if (kapi13.gameObject.transform.localPosition.z<23f) {
+        if (kapi13.transform.localPosition.z<23f) {
             kapi13.transform.Translate(0,0,0.2f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay13CN");
@@ -693,7 +693,7 @@ public class Olaylar : MonoBehaviour {
     }
     IEnumerator olay15_1CN()
     {
-        if (olay15_tas.gameObject.transform.localPosition.z<-69.12) {
+        if (olay15_tas.transform.localPosition.z<-69.12) {
             olay15_tas.transform.Translate(0,0,0.2f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay15_1CN");
@@ -707,11 +707,11 @@ public class Olaylar : MonoBehaviour {
     public void olay16_1()
     {
         para_tas.tag="etkilesim";
-        para_yer.gameObject.SetActive(false);
+        para_yer.SetActive(false);
     }
     public void olay16_2()
     {
-        para_tas2.gameObject.SetActive(true);
+        para_tas2.SetActive(true);
         olay16_salter.donma=false;
         Olay16.Invoke();
         Olay16_anim1.SetBool("gec",true);
@@ -734,7 +734,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     IEnumerator olay16CN()
     {
-        if (kapi16.gameObject.transform.localPosition.y<-66) {
+        if (kapi16.transform.localPosition.y<-66) {
             kapi16.transform.Translate(0,0,0.2f);
             yield return new WaitForSeconds(0.05f);
             StartCoroutine("olay16CN");
@@ -747,7 +747,7 @@ public class Olaylar : MonoBehaviour {
     }
     IEnumerator Olay16CN_2()
     {
-        if (olay16_tuzak.gameObject.transform.localPosition.z>-29) {
+        if (olay16_tuzak.transform.localPosition.z>-29) {
             olay16_tuzak.transform.Translate(0,0,-2);
             yield return new WaitForSeconds(0.03f);
             StartCoroutine("Olay16CN_2");
@@ -765,7 +765,7 @@ public class Olaylar : MonoBehaviour {
 
             if (olay17_dongu_sayi==0&&butonsayi<5) {
 
-                olay17_butonlarGO[butonsayi]=buton.gameObject;
+                olay17_butonlarGO[butonsayi]=buton;
             butonsayi++;
                 StartCoroutine("Olay17CN",buton);
             }
@@ -809,7 +809,7 @@ public class Olaylar : MonoBehaviour {
         else
         {
             olay17_dongu_sayi = 0;
-            buton.gameObject.tag = "Untagged";
+            buton.tag = "Untagged";
             if (butonsayi > 4)
             {
                 butonses.SetActive(false);
@@ -863,7 +863,7 @@ public class Olaylar : MonoBehaviour {
     }
     IEnumerator Olay17_CN3()
     {
-        if (olay17_duvar.gameObject.transform.localPosition.z<6)
+        if (olay17_duvar.transform.localPosition.z<6)
         {
             olay17_duvar.transform.Translate(0, 0, 0.3f);
             yield return new WaitForSeconds(0.05f);
@@ -886,7 +886,7 @@ public class Olaylar : MonoBehaviour {
     /// </summary>
     IEnumerator Olay18CN()
     {
-        if (duvar_18.gameObject.transform.localPosition.y>520) {
+        if (duvar_18.transform.localPosition.y>520) {
         duvar_18.transform.Translate(0,0,-0.4f);
         yield return new WaitForSeconds(0.05f);
         StartCoroutine("Olay18CN");
