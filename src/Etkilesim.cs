@@ -45,16 +45,16 @@ public class Etkilesim : MonoBehaviour {
         if (etkilesimGO.layer == 21)
         {
             // Olaylar is taken from the root, not the touched object.
-            etkilesimGO.gameObject.transform.root.gameObject.GetComponent<Olaylar>().olay16_1();
+            etkilesimGO.transform.root.GetComponent<Olaylar>().olay16_1();
             etkilesimUI.SetActive(false);
         }
         if (etkilesimGO.layer == 22)
         {
-            etkilesimGO.gameObject.transform.root.gameObject.GetComponent<Olaylar>().olay16_2();
+            etkilesimGO.transform.root.GetComponent<Olaylar>().olay16_2();
         }
         if (etkilesimGO.layer == 25)
         {
-            etkilesimGO.gameObject.GetComponent<OlayTetikle>().Olay.Invoke();
+            etkilesimGO.GetComponent<OlayTetikle>().Olay.Invoke();
         }
     }
     private void OnTriggerStay(Collider col)

@@ -14,12 +14,12 @@ public class KameraCevir : MonoBehaviour
         // gives 150.
         if (PlayerPrefs.GetFloat("Hassaslik") != 0)
         {
-            hassaslik = (PlayerPrefs.GetFloat("Hassaslik") * 2);
+            hassaslik = PlayerPrefs.GetFloat("Hassaslik") * 2;
         }
         else
         {
             PlayerPrefs.SetFloat("Hassaslik", 75);
-            hassaslik = (PlayerPrefs.GetFloat("Hassaslik") * 2);
+            hassaslik = PlayerPrefs.GetFloat("Hassaslik") * 2;
         }
     }
 

@@ -78,7 +78,7 @@ public class Kayit_Olum : MonoBehaviour
         Time.timeScale = 0.95f;
         Application.targetFrameRate = 60;
         StartCoroutine(ekranKarartKapatCN());
-        karakter = GameObject.FindGameObjectWithTag("karakter").gameObject;
+        karakter = GameObject.FindGameObjectWithTag("karakter");
 
         // With yersayi 3 the key is "kn3".
         kayityer = "kn" + yersayi;
@@ -215,12 +215,12 @@ public class Kayit_Olum : MonoBehaviour
             PlayerPrefs.SetString("kayityer", kayityer);
             PlayerPrefs.SetFloat("yersayi", yersayi);
             PlayerPrefs.SetString("kayitbolum", SceneManager.GetActiveScene().name);
-            PlayerPrefs.SetFloat("karakter_Tx", col.gameObject.transform.root.gameObject.transform.position.x);
-            PlayerPrefs.SetFloat("karakter_Ty", col.gameObject.transform.root.gameObject.transform.position.y);
-            PlayerPrefs.SetFloat("karakter_Tz", col.gameObject.transform.root.gameObject.transform.position.z);
-            PlayerPrefs.SetFloat("karakter_Rx", col.gameObject.transform.root.gameObject.transform.eulerAngles.x);
-            PlayerPrefs.SetFloat("karakter_Ry", col.gameObject.transform.root.gameObject.transform.eulerAngles.y);
-            PlayerPrefs.SetFloat("karakter_Rz", col.gameObject.transform.root.gameObject.transform.eulerAngles.z);
+            PlayerPrefs.SetFloat("karakter_Tx", col.transform.root.position.x);
+            PlayerPrefs.SetFloat("karakter_Ty", col.transform.root.position.y);
+            PlayerPrefs.SetFloat("karakter_Tz", col.transform.root.position.z);
+            PlayerPrefs.SetFloat("karakter_Rx", col.transform.root.eulerAngles.x);
+            PlayerPrefs.SetFloat("karakter_Ry", col.transform.root.eulerAngles.y);
+            PlayerPrefs.SetFloat("karakter_Rz", col.transform.root.eulerAngles.z);
         }
     }
 

@@ -79,16 +79,15 @@ public class MoveObject : MonoBehaviour
     public void Move(Vector2 axis) {
 
 
-        float kontrolHiz = axis.y; 
 
         // Forward input is boosted by 10% and then clamped. For example, y = 1 gives 1.1, which
         // clamps to 1, and y = -1 gives -0.5, so backward movement is capped at half speed.
-        kontrolHiz = axis.y * 1.1f;
+        float kontrolHiz = axis.y * 1.1f;
 
         kontrolHiz = Mathf.Clamp(kontrolHiz, -.5f, 1f); 
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.forward.normalized * kontrolHiz * hiz);
+        GetComponent<Rigidbody>().AddForce(transform.root.forward.normalized * kontrolHiz * hiz);
 
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.right.normalized * axis.x * hiz);
+        GetComponent<Rigidbody>().AddForce(transform.root.right.normalized * axis.x * hiz);
 
 
 
@@ -130,7 +129,7 @@ public class MoveObject : MonoBehaviour
             // The flag is checked without stopping the chain, so forward force resumes when
             // control is unblocked and the chain is still alive.
             if (!kontrol_engel_b)
-            GetComponent<Rigidbody>().AddForce(transform.root.transform.forward.normalized * 2.5f * hiz);
+            GetComponent<Rigidbody>().AddForce(transform.root.forward.normalized * 2.5f * hiz);
             
             
             yield return new WaitForSeconds(0.05f);
@@ -164,7 +163,7 @@ public class MoveObject : MonoBehaviour
     public IEnumerator solaCN()
     {
 
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.right.normalized * -2f * hiz );
+        GetComponent<Rigidbody>().AddForce(transform.root.right.normalized * -2f * hiz );
                       
         
         if (sola_b) { yield return new WaitForSeconds(0.05f); StartCoroutine(solaCN()); }
@@ -192,7 +191,7 @@ public class MoveObject : MonoBehaviour
     public IEnumerator sagaCN()
     {
 
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.right.normalized * 2f * hiz);
+        GetComponent<Rigidbody>().AddForce(transform.root.right.normalized * 2f * hiz);
                                         
         
         if (saga_b) { yield return new WaitForSeconds(0.05f); StartCoroutine(sagaCN()); }
@@ -220,7 +219,7 @@ public class MoveObject : MonoBehaviour
     public IEnumerator geriCN()
     {
         
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.forward.normalized * -1f * hiz);
+        GetComponent<Rigidbody>().AddForce(transform.root.forward.normalized * -1f * hiz);
 
 
         if (geri_b) { yield return new WaitForSeconds(0.05f); StartCoroutine(geriCN());  }
@@ -253,7 +252,7 @@ public class MoveObject : MonoBehaviour
     {
               
 
-        GetComponent<Rigidbody>().AddForce(transform.root.transform.forward.normalized * 3.2f * hiz);
+        GetComponent<Rigidbody>().AddForce(transform.root.forward.normalized * 3.2f * hiz);
                                 
         if (kos_b) { yield return new WaitForSeconds(0.05f); StartCoroutine(kosCN()); }
         else { yield return null; }
@@ -400,8 +399,7 @@ public class MoveObject : MonoBehaviour
           // Speed is cut to 10% on every axis and a strong downward push is applied, with low
           // drag, so the player drops instead of sliding off ledges. Drag is set back to 2.5 on
           // landing.
-          Vector3  vel = new Vector3(GetComponent<Rigidbody>().velocity.x * .1f, GetComponent<Rigidbody>().velocity.y * .1f, GetComponent<Rigidbody>().velocity.z * .1f);
-            GetComponent<Rigidbody>().velocity = vel;
+            GetComponent<Rigidbody>().velocity *= .1f;
                 GetComponent<Rigidbody>().AddRelativeForce(Vector3.up *-30000);
             GetComponent<Rigidbody>().drag = 0.05f;
                 

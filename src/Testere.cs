@@ -23,8 +23,7 @@ public class Testere : MonoBehaviour
 
         testereIc.transform.Rotate(0,0,-donmehiz);
 
-        float adim;
-        adim = hiz * Time.deltaTime * ((Vector3.Distance(testereDis.transform.position, noktalar[konum].transform.position))*0.4f);
+        float adim = hiz * Time.deltaTime * (Vector3.Distance(testereDis.transform.position, noktalar[konum].transform.position) * 0.4f);
 
         // The upper bound hiz / (hiz * 0.9) is always about 1.11, so each step is 0.3 to 1.11
         // before dividing by 1.2.

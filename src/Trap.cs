@@ -14,8 +14,8 @@ public class Trap : MonoBehaviour
 
         // Passes only when the stones read 2 and 3 and both olaylar flags are set; otherwise the
         // trap animation plays.
-        durum = ((simge1.sayi == 2) && (simge2.sayi == 3)) ? true : false;
-        durum2 = ((olaylar.tas1_olay12) && (olaylar.tas2_olay12)) ? true : false;
+        durum = (simge1.sayi == 2) && (simge2.sayi == 3);
+        durum2 = olaylar.tas1_olay12 && olaylar.tas2_olay12;
 
         if(durum && durum2)
         {
