@@ -23,8 +23,7 @@ namespace UnityEngine
 
         public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
-            var t = transform;
-            AddForce(t.right * force.x + t.up * force.y + t.forward * force.z, mode);
+            AddForce(transform.TransformDirection(force), mode);
         }
 
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
@@ -35,8 +34,7 @@ namespace UnityEngine
 
         public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
         {
-            var t = transform;
-            AddTorque(t.right * torque.x + t.up * torque.y + t.forward * torque.z, mode);
+            AddTorque(transform.TransformDirection(torque), mode);
         }
     }
 

@@ -39,10 +39,12 @@ namespace UnityEngine
             return degrees < 0 ? degrees + 360f : degrees;
         }
 
-        Q localRotation
+        static Q FromEuler(Vector3 e)
         {
-            get { return Q.CreateFromYawPitchRoll(m_Euler.y * Mathf.Deg2Rad, m_Euler.x * Mathf.Deg2Rad, m_Euler.z * Mathf.Deg2Rad); }
+            return Q.CreateFromYawPitchRoll(e.y * Mathf.Deg2Rad, e.x * Mathf.Deg2Rad, e.z * Mathf.Deg2Rad);
         }
+
+        Q localRotation { get { return FromEuler(m_Euler); } }
 
         Q rotation { get { return parent == null ? localRotation : parent.rotation * localRotation; } }
 
@@ -58,8 +60,7 @@ namespace UnityEngine
             set
             {
                 if (parent == null) { localEulerAngles = value; return; }
-                var q = Q.CreateFromYawPitchRoll(value.y * Mathf.Deg2Rad, value.x * Mathf.Deg2Rad, value.z * Mathf.Deg2Rad);
-                localEulerAngles = ToEuler(Q.Inverse(parent.rotation) * q);
+                localEulerAngles = ToEuler(Q.Inverse(parent.rotation) * FromEuler(value));
             }
         }
 
@@ -80,12 +81,15 @@ namespace UnityEngine
         public Vector3 right { get { return Rotate(rotation, Vector3.right); } }
         public Vector3 up { get { return Rotate(rotation, Vector3.up); } }
 
+        /// <summary>A direction in this object's own axes, turned into world space.</summary>
+        internal Vector3 TransformDirection(Vector3 direction) { return Rotate(rotation, direction); }
+
         public void Translate(float x, float y, float z) { Translate(x, y, z, Space.Self); }
 
         public void Translate(float x, float y, float z, Space relativeTo)
         {
             var v = new Vector3(x, y, z);
-            position += relativeTo == Space.World ? v : Rotate(rotation, v);
+            position += relativeTo == Space.World ? v : TransformDirection(v);
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) { localEulerAngles += new Vector3(xAngle, yAngle, zAngle); }
